@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class gemPub : MonoBehaviour
+{
+    ScoreGeneral sG;
+    public GameObject afterGemExp;
+    void Start()
+    {
+        sG = FindObjectOfType<ScoreGeneral>();
+    }
+    void Update()
+    {
+        // Falls 7 units per scaled second. The spin is 8 degrees per frame, so it depends on frame
+        // rate.
+        transform.position += Vector3.down * Time.deltaTime * 7;
+        transform.Rotate(new Vector3(0, 1, 0) * 8f);
+    }
+
+    private void OnCollisionEnter(Collision col)
+    {
+        if (col.gameObject.tag == "Ast")
+        {
+            // gemVe runs before the explosion prefab spawns and the gem is destroyed.
+            sG.gemVe();
+            DestroyAstGem();
+            DestroyGem();
+        }
+
+        // Hitting a block removes the gem without any reward.
+        if (col.gameObject.tag == "Block")
+        {
+            DestroyGem();
+        }
+    }
+
+    public void DestroyAstGem()
+    {
+        Instantiate(afterGemExp, transform.position, transform.rotation);
+        Destroy(gameObject);
+    }
+
+    public void DestroyGem()
+    {
+        Destroy(gameObject);
+    }
+
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class videoAd : MonoBehaviour {
+
+	private PublicController pC;
+
+	void Start(){
+		// PublicController must sit on the same object as this component.
+		pC = GetComponent<PublicController>();
+	} 
+	public void ReklamCek(){
+		// If the ad is not ready nothing happens and the game does not resume.
+		if (Advertisement.IsReady("rewardedVideo")) {
+						Advertisement.Show ("rewardedVideo");
+						pC.PlayAfterAd();
+				}
+	}
+}
