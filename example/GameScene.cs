@@ -58,14 +58,13 @@ public static class GameScene
         player.destroyedVersion = explosion;
         player.motor = Make("Motor", 0, -6.5f, ship);
         var danger = Make("DangerZone", 0, -5.5f);
-        danger.AddComponent<BoxCollider>().size = new Vector3(4, 3, 1);
+        Trigger(danger, new Vector3(4, 3, 1));
         danger.AddComponent<dangerControl>();
         // The planet zone reaches far below the screen: a planet stays in it for twelve seconds.
         var planetZone = Make("PlanetZone", 0, -20);
-        planetZone.AddComponent<BoxCollider>().size = new Vector3(10, 60, 1);
+        Trigger(planetZone, new Vector3(10, 60, 1));
         planetZone.AddComponent<CheckComed>();
         var checkPlanet = planetZone.AddComponent<CheckPlanet>();
-        danger.GetComponent<BoxCollider>().isTrigger = planetZone.GetComponent<BoxCollider>().isTrigger = true;
         Make("Block", 0, -9, null, "Block").AddComponent<BoxCollider>().size = new Vector3(12, 1, 1);
 
         var mainPanel = Make("MainPanel");
@@ -166,6 +165,13 @@ public static class GameScene
         var g = Make(tag, 0, 0, prefabs, tag);
         g.AddComponent<BoxCollider>();
         return g;
+    }
+
+    static void Trigger(GameObject zone, Vector3 size)
+    {
+        var box = zone.AddComponent<BoxCollider>();
+        box.size = size;
+        box.isTrigger = true;
     }
 
     static GameObject Popup(GameObject prefabs, string text)
