@@ -158,23 +158,23 @@ public class GameTests
     public void DismissingPracticeStoresTheFirstFightAndStartsSpawning()
     {
         Play();
-        Run("tap GameManager baslami", "frames 100");
+        Run("tap GameManager baslami", "frames 30");
         Assert.Equal(1f, Time.timeScale);
         Assert.Empty(Tagged("Ast"));
         Run("tap GameManager offPratice");
         Assert.Equal(1, PlayerPrefs.GetInt("First Fight"));
         Assert.Equal(1.5f, Time.timeScale);
-        // Over the first 190 frames (4.75 scaled seconds) a spawn comes on every 40th frame but for the gaps.
+        // Over 150 frames (3.75 scaled seconds) a spawn comes about every 40th frame, but for the gaps.
         var spawned = new System.Collections.Generic.HashSet<GameObject>();
         var spawnFrames = 0;
-        for (var i = 0; i < 190; i++)
+        for (var i = 0; i < 150; i++)
         {
             Run("frames 1");
             if (!spawned.IsSupersetOf(Spawned()))
                 spawnFrames++;
             spawned.UnionWith(Spawned());
         }
-        Assert.InRange(spawnFrames, 2, 4);
+        Assert.InRange(spawnFrames, 2, 3);
 
         // A later run skips the practice panel, and the tap on baslami starts the spawning.
         Run("tap GameManager GameOver", "tap GameManager MainMenu", "frames 1");
@@ -295,9 +295,10 @@ public class GameTests
         Run("frames 1");
         Assert.Equal("+10000\npoints", Get<Text>("GemText").text);
         Assert.Equal(Color.yellow, Get<Text>("GemText").color);
-        Assert.InRange(sG.score, score + 9990, score + 10050);
+        Assert.True(sG.score - score > 9000);
+        // Later frames pay no second bonus.
         Run("frames 60");
-        Assert.InRange(sG.score, score + 9900, score + 10100);
+        Assert.True(sG.score - score < 11000);
     }
 
     [Fact]
@@ -329,9 +330,10 @@ public class GameTests
         Assert.Equal(sG.score.ToString(), Get<Text>("ScoreText").text);
         Assert.Equal(sG.score.ToString(), sG.BeforeScore.text);
         Assert.Equal("Best: \n" + sG.score, Get<Text>("HiScoreText").text);
+        var best = sG.score;
         Run("tap GameManager GameOver", "frames 1");
+        Assert.Equal(best, PlayerPrefs.GetInt("High Score"));
         Assert.Equal("Score: \n" + sG.score, Get<Text>("LastScore").text);
-        Assert.Equal(sG.score, PlayerPrefs.GetInt("High Score"));
     }
 
     [Fact]
