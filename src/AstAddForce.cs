@@ -42,11 +42,12 @@ public class AstAddForce : MonoBehaviour
                 if (Physics.Raycast(Camera.main.ScreenPointToRay(t.position), out hit))
                 {
                     // rb is shared, so each new touch that lands on a Rigidbody replaces the
-                    // tracked body.
-                    rb = hit.collider.GetComponent<Rigidbody>();
+                    // tracked body; a touch on a collider without one leaves it.
+                    Rigidbody body = hit.collider.GetComponent<Rigidbody>();
 
-                    if (rb != null)
+                    if (body != null)
                     {
+                        rb = body;
                         fingerId = t.fingerId;
                         startPos = t.position;
                         sayimaBasla = false;

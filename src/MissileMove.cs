@@ -4,8 +4,8 @@ public class MissileMove : MonoBehaviour
 {
     void Update()
     {
-        // Falls 7 units per scaled second and spins 5 degrees per frame.
+        // Falls 7 units and spins 300 degrees per scaled second.
         transform.position += Vector3.down * Time.deltaTime * 7;
-        transform.Rotate(new Vector3(0, 1, 0) * 5f);
+        transform.Rotate(new Vector3(0, 1, 0) * 300f * Time.deltaTime);
     }
 }

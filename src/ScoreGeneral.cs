@@ -63,14 +63,17 @@ public class ScoreGeneral : MonoBehaviour {
 			HiScoreText.text = "Best: \n" + HiScore.ToString();
 		}
 
-		// Drain scales with timeScale per frame; at 1.5 the slider loses 0.03 per frame.
-		fuelSlider.value -= Time.timeScale / 50;
+		// Drain is 1.2 per scaled second, timeScale/50 a frame at 60 frames a second; at 1.5 the
+		// slider loses 1.8 a second.
+		fuelSlider.value -= Time.deltaTime * 1.2f;
 
-		// While fuel is under 25, three pickups are spawned every frame, not once.
+		// While fuel is under 25, three pickups are spawned once, on the frame the warning turns on.
 		if (fuelSlider.value < 25f) {
-			sN.bornF2();
-			sN.bornC4();
-			sN.bornC2();
+			if (lowFuel.text == string.Empty) {
+				sN.bornF2();
+				sN.bornC4();
+				sN.bornC2();
+			}
 			lowFuel.text = "Low Fuel";
 			fuelText.color = Color.red;
 		}
@@ -81,12 +84,16 @@ public class ScoreGeneral : MonoBehaviour {
 			fuelText.color = Color.white;
 		}
 
-		// CountBeforePanel makes BeforeGameOver run only on the first frame fuel sits at 0.
+		// CountBeforePanel makes BeforeGameOver run only on the first frame fuel sits at 0; any fuel
+		// resets it for the next time fuel runs out.
 		if (fuelSlider.value == 0f) {
 			CountBeforePanel++;
 			if(CountBeforePanel == 1){
 				pC.BeforeGameOver();
 			}			
+		}
+		else {
+			CountBeforePanel = 0;
 		}
 	}
 

@@ -24,7 +24,7 @@ public class TimerScript : MonoBehaviour {
 
     public void UpdateLevelTimer(float totalSeconds)
     {
-        // Minutes are computed for the rollover but only seconds are shown.
+        // Shown as minutes and seconds, for example 4:59.
         int minutes = Mathf.FloorToInt(totalSeconds / 60f);
 
         int seconds = Mathf.RoundToInt(totalSeconds % 60);
@@ -36,7 +36,7 @@ public class TimerScript : MonoBehaviour {
             seconds = 0;
             minutes += 1;
         }
-        timer.text = seconds.ToString("0");
+        timer.text = minutes.ToString("0") + ":" + seconds.ToString("00");
     }
 
 	public void TimeOver(){

@@ -10,10 +10,9 @@ public class gemPub : MonoBehaviour
     }
     void Update()
     {
-        // Falls 7 units per scaled second. The spin is 8 degrees per frame, so it depends on frame
-        // rate.
+        // Falls 7 units and spins 480 degrees per scaled second.
         transform.position += Vector3.down * Time.deltaTime * 7;
-        transform.Rotate(new Vector3(0, 1, 0) * 8f);
+        transform.Rotate(new Vector3(0, 1, 0) * 480f * Time.deltaTime);
     }
 
     private void OnCollisionEnter(Collision col)

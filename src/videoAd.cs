@@ -10,10 +10,14 @@ public class videoAd : MonoBehaviour {
 		pC = GetComponent<PublicController>();
 	} 
 	public void ReklamCek(){
-		// If the ad is not ready nothing happens and the game does not resume.
+		// If the ad is not ready nothing happens, and the game resumes only once the ad is watched
+		// to its end.
 		if (Advertisement.IsReady("rewardedVideo")) {
-						Advertisement.Show ("rewardedVideo");
-						pC.PlayAfterAd();
+						Advertisement.Show ("rewardedVideo", new ShowOptions { resultCallback = result => {
+							if (result == ShowResult.Finished) {
+								pC.PlayAfterAd();
+							}
+						}});
 				}
 	}
 }

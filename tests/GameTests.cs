@@ -23,6 +23,7 @@ public class GameTests
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
         Advertisement.ready = true;
+        Advertisement.result = ShowResult.Finished;
         UnityEngine.Random.InitState(1);
         Console.SetOut(output);
         Program.Start();
@@ -309,15 +310,23 @@ public class GameTests
         Run("frames 99");
         Assert.Equal(98f, fuel.value, 2);
         WaitUntil(() => fuel.value < 25f, 4000);
-        Run("frames 1");
+        // The warning brings one fuel pickup, not one a frame.
+        var pickups = new System.Collections.Generic.HashSet<GameObject>();
+        for (var i = 0; i < 60; i++)
+        {
+            Run("frames 1");
+            pickups.UnionWith(Tagged("ExtraFuel"));
+        }
+        Assert.Single(pickups);
         Assert.Equal("Low Fuel", Get<Text>("LowFuel").text);
         Assert.Equal(Color.red, Get<Text>("FuelText").color);
-        Assert.NotEmpty(Tagged("ExtraFuel").Concat(Tagged("Ast")));
         WaitUntil(() => Up("BeforeOverPanel"), 2000);
         Assert.Equal(0f, fuel.value);
         Run("tap GameManager ReklamCek", "frames 1");
         Assert.Equal("", Get<Text>("LowFuel").text);
         Assert.Equal(Color.white, Get<Text>("FuelText").color);
+        // Fuel runs out again after the continue, and the continue screen comes back.
+        WaitUntil(() => Up("BeforeOverPanel"), 6000);
     }
 
     [Fact]
@@ -325,8 +334,10 @@ public class GameTests
     {
         PlayerPrefs.SetInt("High Score", 20);
         Program.Start();
-        Play();
-        WaitUntil(() => sG.score > 20, 5000);
+        Play(true);
+        var (crystal, bonus) = CrystalAnd("ExtraPoint");
+        Flick(crystal, bonus.transform.position, 5);
+        WaitUntil(() => sG.score > 20, 60);
         Assert.Equal(sG.score.ToString(), Get<Text>("ScoreText").text);
         Assert.Equal(sG.score.ToString(), sG.BeforeScore.text);
         Assert.Equal("Best: \n" + sG.score, Get<Text>("HiScoreText").text);
@@ -364,7 +375,13 @@ public class GameTests
         Assert.True(Up("BeforeOverPanel"));
         Assert.DoesNotContain("rewardedVideo", output.ToString());
 
+        // An ad skipped before its end gives no continue.
         Advertisement.ready = true;
+        Advertisement.result = ShowResult.Skipped;
+        Run("tap GameManager ReklamCek", "frames 1");
+        Assert.True(Up("BeforeOverPanel"));
+        Advertisement.result = ShowResult.Finished;
+
         Run("tap GameManager ReklamCek");
         Assert.Contains("ad shown: rewardedVideo", output.ToString());
         Assert.Equal(new[] { "InGamePanel", "beforeInGame" }, UpPanels());
@@ -441,8 +458,9 @@ public class GameTests
         WaitUntil(() =>
         {
             stages.TryAdd(nebula.arrInt, (Time.timeScale, arrival.maxValue, nebula.GetComponent<ParticleSystem>().main.startColor));
+            sG.Points100();
             return nebula.arrInt == 6;
-        }, 5000);
+        }, 100);
         Assert.Equal((1.6f, 1500f, new Color(0.0551f, 0.3867f, 0.0383f, 0.1803f)), stages[2]);
         Assert.Equal((1.7f, 2500f, new Color(0.9795f, 0.1f, 0.559f, 0.1882f)), stages[3]);
         Assert.Equal((1.8f, 4000f, new Color(1f, 0.5168f, 0f, 0.1529f)), stages[4]);
@@ -458,16 +476,19 @@ public class GameTests
     }
 
     [Fact]
-    public void TheTimerCountsDownAndEndsTheGameAtZeroAfterOneContinue()
+    public void TheTimerShowsMinutesAndSecondsAndEndsTheGameAtZero()
     {
         Play();
         var timer = Get<Text>("Timer");
         Run("frames 59");
-        Assert.Equal("59", timer.text);
-        WaitUntil(() => Up("BeforeOverPanel"), 6000);
-        Run("tap GameManager ReklamCek");
-        // Fuel runs out again on the way, and the continue screen does not come back.
-        WaitUntil(() => !Up("BeforeOverPanel") && Up("GameOverPanel"), 30000);
+        Assert.Equal("4:59", timer.text);
+        // Fuel runs out on the way, and each continue screen is answered with the ad.
+        WaitUntil(() =>
+        {
+            if (Up("BeforeOverPanel"))
+                Run("tap GameManager ReklamCek");
+            return Up("GameOverPanel");
+        }, 20000);
         Assert.Equal("0", timer.text);
     }
 

@@ -53,13 +53,28 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Advertisements
 {
-    /// <summary>A plain stand-in ad network: ready unless told otherwise; it prints what it shows.</summary>
+    /// <summary>A plain stand-in ad network: ready and watched to the end unless told otherwise; it prints what it shows.</summary>
     public static class Advertisement
     {
         public static bool ready = true;
+        public static ShowResult result = ShowResult.Finished;
 
         public static bool IsReady(string placementId) { return ready; }
 
         public static void Show(string placementId) { Console.WriteLine("ad shown: " + placementId); }
+
+        /// <summary>Shows the ad, then hands its end to the callback.</summary>
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Show(placementId);
+            options.resultCallback(result);
+        }
+    }
+
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
     }
 }
