@@ -6,6 +6,6 @@ public class AsteriodMove : MonoBehaviour
     {
         // Falls 5 units per scaled second, slower than missiles and gems, and spins 300 degrees.
         transform.position += Vector3.down * Time.deltaTime * 5;
-        transform.Rotate(new Vector3(0, 1, 0) * 300f * Time.deltaTime);
+        transform.Rotate(Vector3.up * 300f * Time.deltaTime);
     }
 }

@@ -6,6 +6,6 @@ public class MissileMove : MonoBehaviour
     {
         // Falls 7 units and spins 300 degrees per scaled second.
         transform.position += Vector3.down * Time.deltaTime * 7;
-        transform.Rotate(new Vector3(0, 1, 0) * 300f * Time.deltaTime);
+        transform.Rotate(Vector3.up * 300f * Time.deltaTime);
     }
 }

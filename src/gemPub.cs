@@ -12,7 +12,7 @@ public class gemPub : MonoBehaviour
     {
         // Falls 7 units and spins 480 degrees per scaled second.
         transform.position += Vector3.down * Time.deltaTime * 7;
-        transform.Rotate(new Vector3(0, 1, 0) * 480f * Time.deltaTime);
+        transform.Rotate(Vector3.up * 480f * Time.deltaTime);
     }
 
     private void OnCollisionEnter(Collision col)
